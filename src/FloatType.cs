@@ -1,0 +1,25 @@
+using UnityEngine;
+using UnityGameFramework.Runtime;
+
+public class FloatType : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        // Subscribes in Start, so it only receives updates raised after this point, and it is
+        // never unsubscribed.
+        EventManager.EventUpdateFloat += UpdateFloat;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    public void UpdateFloat()
+    {
+        // Runs whenever EventManager raises EventUpdateFloat.
+        Log.Info("更新浮动样式");
+    }
+}
