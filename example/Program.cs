@@ -45,9 +45,10 @@ public static class FarmScene
         {
             string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             int n;
-            if (words.Length == 2 && words[0] == "wait")
+            float seconds;
+            if (words.Length == 2 && words[0] == "wait" && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
             {
-                Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
+                Engine.Run(seconds);
                 PrintScreen();
             }
             else if (words.Length == 2 && words[0] == "coins" && int.TryParse(words[1], out n))
