@@ -7,10 +7,9 @@ public class EventManager : MonoBehaviour
     public static EventDelegate EventUpdateFloat;
     void Start()
     {
-        // Both delegates are invoked without a null check, so at least one subscriber must have
-        // been added before this Start runs.
-        EventUpdateLand();
-        EventUpdateFloat();
+        // Start order is not guaranteed, so a delegate with no subscriber yet is skipped.
+        EventUpdateLand?.Invoke();
+        EventUpdateFloat?.Invoke();
     }
   
 

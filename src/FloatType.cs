@@ -6,9 +6,14 @@ public class FloatType : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Subscribes in Start, so it only receives updates raised after this point, and it is
-        // never unsubscribed.
+        // Subscribes in Start, so it only receives updates raised after this point; OnDestroy
+        // unsubscribes.
         EventManager.EventUpdateFloat += UpdateFloat;
+    }
+
+    void OnDestroy()
+    {
+        EventManager.EventUpdateFloat -= UpdateFloat;
     }
 
     // Update is called once per frame

@@ -12,6 +12,11 @@ public class LandListEvent : MonoBehaviour
         EventManager.EventUpdateLand += UpdateLand;
     }
 
+    void OnDestroy()
+    {
+        EventManager.EventUpdateLand -= UpdateLand;
+    }
+
     public void UpdateLand()
     {
         // Runs whenever EventManager raises EventUpdateLand.

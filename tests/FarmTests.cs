@@ -188,6 +188,15 @@ public class JobTests : FarmTest
     {
         Assert.Contains("更新土地列表", log.ToString());
         Assert.Contains("更新浮动样式", log.ToString());
+
+        // Start order is not guaranteed: EventManager may start before anything has subscribed.
+        Engine.Clear();
+        EventManager.EventUpdateLand = null;
+        EventManager.EventUpdateFloat = null;
+        new GameObject("EventManager").AddComponent<EventManager>();
+        new GameObject("FloatType").AddComponent<FloatType>();
+        Engine.Run(0.1f);
+        Assert.NotNull(EventManager.EventUpdateFloat);
     }
 
     [Fact]
