@@ -5,7 +5,7 @@ using UnityGameFramework.Runtime;
 /// <summary>
 /// Entity logic for the floating tip; each override only forwards to the framework base.
 /// </summary>
-public class FlaotTip_Logic : EntityLogic
+public class FloatTip_Logic : EntityLogic
 {
 
     protected override void OnHide(bool isShutdown, object userData)
