@@ -10,10 +10,10 @@ public class Clock_Fly : MonoBehaviour
     public void startMove(int minutes)
     {
         GetComponent<Text>().text = "-" + minutes;
-        transform.DOLocalMoveY(transform.localPosition.y + 60, 1f).OnComplete(new TweenCallback(dissmissClock));
+        transform.DOLocalMoveY(transform.localPosition.y + 60, 1f).OnComplete(new TweenCallback(dismissClock));
     }
 
-    void dissmissClock()
+    void dismissClock()
     {
         Destroy(gameObject);
     }

@@ -84,7 +84,7 @@ public class CoinNumControl
     /// <summary>
     /// Takes one off the remaining seed-video count, with no floor, and returns the new value.
     /// </summary>
-    public int lookSeedsVideoNUm()
+    public int lookSeedsVideoNum()
     {
         subSeedVideoNum = subSeedVideoNum - 1;
         Debug.Log("lookSeeds--subSeedVideoNum" + subSeedVideoNum);

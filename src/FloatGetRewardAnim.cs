@@ -24,12 +24,12 @@ public class FloatGetRewardAnim : MonoBehaviour
     void OnEnable()
     {
 
-        // Rises 90 local units over half a second; dissmissAnim then resets it, so it replays each
+        // Rises 90 local units over half a second; dismissAnim then resets it, so it replays each
         // time it is enabled.
-        transform.DOLocalMoveY(90, 0.5f).OnComplete(new TweenCallback(dissmissAnim));
+        transform.DOLocalMoveY(90, 0.5f).OnComplete(new TweenCallback(dismissAnim));
     }
 
-    void dissmissAnim()
+    void dismissAnim()
     {
         // The position is reset before the object is hidden, so the next OnEnable starts from the
         // origin.

@@ -126,7 +126,7 @@ public class Fruit_Time : MonoBehaviour
 		int landId = mLandData.getMyLandEntity.acceleratorsSecond;
 		Debug.Log("执行减少分钟动画");
 		// Puts the floating bottle back five seconds after it was used.
-		StartCoroutine(waitFiveSecend());
+		StartCoroutine(waitFiveSeconds());
 		Vector3 target = new Vector3(0, 0, -20);
 		GameObject luodi = Instantiate(flyClock, target, Quaternion.identity);
 		luodi.transform.SetParent(flyParent.transform);
@@ -156,7 +156,7 @@ public class Fruit_Time : MonoBehaviour
 	}
 
 
-	IEnumerator waitFiveSecend()
+	IEnumerator waitFiveSeconds()
     {
 		yield return new WaitForSeconds(5);
 		
@@ -205,7 +205,7 @@ public class Fruit_Time : MonoBehaviour
 			{
 				StopCoroutine(timeControl);
 			}
-			timeControl = StartCoroutine(timeConteller());
+			timeControl = StartCoroutine(timeController());
 		}
 		else
 		{
@@ -225,12 +225,12 @@ public class Fruit_Time : MonoBehaviour
 				{
 					StopCoroutine(timeControl);
 				}
-				timeControl = StartCoroutine(timeConteller());
+				timeControl = StartCoroutine(timeController());
 			}
 		}
 	}
 
-	private IEnumerator timeConteller()
+	private IEnumerator timeController()
 	{
 
         fruitTime = totalTime;

@@ -206,7 +206,7 @@ public class JobTests : FarmTest
         Assert.Equal(-5, coins.payMyCoin(15));
         coins.getMyWaterBottle = 1;
         Assert.Equal(0, coins.useMyWaterBottle());
-        Assert.Equal(-1, coins.lookSeedsVideoNUm());
+        Assert.Equal(-1, coins.lookSeedsVideoNum());
         Assert.Equal(-1, coins.lookAcceleratorsVideoNum());
     }
 }
