@@ -123,7 +123,7 @@ public class Fruit_Time : MonoBehaviour
     {
 		// acceleratorsSecond is applied as minutes; a value of 5 takes 300 seconds off fruitTime.
 		// fruitTime can go below zero, and the next tick treats that as finished.
-		int landId = mLandData.getMyLandEntity.acceleratorsSecond;
+		int acceleratorsSecond = mLandData.getMyLandEntity.acceleratorsSecond;
 		Debug.Log("执行减少分钟动画");
 		// Puts the floating bottle back five seconds after it was used.
 		StartCoroutine(waitFiveSeconds());
@@ -131,8 +131,8 @@ public class Fruit_Time : MonoBehaviour
 		GameObject luodi = Instantiate(flyClock, target, Quaternion.identity);
 		luodi.transform.SetParent(flyParent.transform);
 		luodi.transform.localPosition = target;
-		luodi.GetComponent<Clock_Fly>().startMove(landId);
-		fruitTime = fruitTime - landId * 60;
+		luodi.GetComponent<Clock_Fly>().startMove(acceleratorsSecond);
+		fruitTime = fruitTime - acceleratorsSecond * 60;
 		Debug.Log("加速水果成功 减少时间成功");
 	}
 	
