@@ -10,7 +10,7 @@ public class Clock_Fly : MonoBehaviour
     public void startMove(int minutes)
     {
         GetComponent<Text>().text = "-" + minutes;
-        transform.DOLocalMoveY(transform.localPosition.y + 60, 1f).OnComplete(new TweenCallback(dismissClock));
+        transform.DOLocalMoveY(transform.localPosition.y + 60, 1f).OnComplete(dismissClock);
     }
 
     void dismissClock()

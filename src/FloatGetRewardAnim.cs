@@ -26,7 +26,7 @@ public class FloatGetRewardAnim : MonoBehaviour
 
         // Rises 90 local units over half a second; dismissAnim then resets it, so it replays each
         // time it is enabled.
-        transform.DOLocalMoveY(90, 0.5f).OnComplete(new TweenCallback(dismissAnim));
+        transform.DOLocalMoveY(90, 0.5f).OnComplete(dismissAnim);
     }
 
     void dismissAnim()

@@ -27,8 +27,8 @@ public class FloatWaterAnim : MonoBehaviour
         var sequence = DOTween.Sequence();
         // The sequence runs the steps one after another, so the drop only falls once the bottle
         // has tilted.
-        sequence.Append(waterBottleObj.transform.DOLocalRotate(new Vector3(0, 0, 90), 0.5f).OnComplete(new TweenCallback(dismissAnimation)));
-        sequence.Append(waterDrop.transform.DOLocalMoveY(-70, 0.5f).OnComplete(new TweenCallback(dismissAnimation2)));
+        sequence.Append(waterBottleObj.transform.DOLocalRotate(new Vector3(0, 0, 90), 0.5f).OnComplete(dismissAnimation));
+        sequence.Append(waterDrop.transform.DOLocalMoveY(-70, 0.5f).OnComplete(dismissAnimation2));
     }
 
     void dismissAnimation()
