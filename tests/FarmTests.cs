@@ -52,7 +52,7 @@ public class JobTests : FarmTest
     {
         FarmScene.Click("harvest", 0);
         FarmScene.Click("buy", 0);
-        Engine.Run(0.1f);
+        Engine.Run(Engine.Step);
         Assert.Equal("00:00:49", Countdown(0));
         Engine.Run(2);
         Assert.Equal("00:00:47", Countdown(0));
@@ -175,7 +175,7 @@ public class JobTests : FarmTest
         Engine.Run(10);
         for (int i = 0; i < 20; i++)
         {
-            Engine.Run(0.1f);
+            Engine.Run(Engine.Step);
             low = Math.Min(low, bottle.localPosition.y);
             high = Math.Max(high, bottle.localPosition.y);
         }
@@ -195,7 +195,7 @@ public class JobTests : FarmTest
         EventManager.EventUpdateFloat = null;
         new GameObject("EventManager").AddComponent<EventManager>();
         new GameObject("FloatType").AddComponent<FloatType>();
-        Engine.Run(0.1f);
+        Engine.Run(Engine.Step);
         Assert.NotNull(EventManager.EventUpdateFloat);
     }
 
