@@ -23,7 +23,7 @@ public abstract class FarmTest
         coins.getMyCoin = coins.getMyWaterBottle = coins.getSubSeedVideoNum = coins.getSubAcceleratorsVideoNum = 0;
         Console.SetOut(log);
         FarmScene.Build();
-        Engine.Run(0.2f);
+        Engine.Run(2 * Engine.Step);
     }
 
     protected static LandDataControl Land(int n) => FarmScene.Plot(n).GetComponent<LandDataControl>();
@@ -70,7 +70,7 @@ public class JobTests : FarmTest
         FarmScene.Click("harvest", 0);
         Assert.Equal(6, coins.getMyCoin);
         var popUp = Land(0).GetComponentInChildren<FloatGetRewardAnim>(true);
-        Engine.Run(0.2f);
+        Engine.Run(2 * Engine.Step);
         Assert.Equal("6", popUp.getFruitMoneyTv.text);
         Assert.InRange(popUp.transform.localPosition.y, 1, 89);
         Engine.Run(0.5f);
@@ -92,7 +92,7 @@ public class JobTests : FarmTest
         FarmScene.Click("plant", 0);
         Assert.Equal(2, Crop(0).status);
         Assert.Equal(0, Crop(0).seedNum);
-        Engine.Run(0.2f);
+        Engine.Run(2 * Engine.Step);
         Assert.Equal("白菜 growing", View(0));
     }
 
@@ -106,7 +106,7 @@ public class JobTests : FarmTest
         Assert.Equal(5000, coins.getMyCoin);
         FarmScene.Click("unlock", 5);
         Assert.Equal(4500, coins.getMyCoin);
-        Engine.Run(0.2f);
+        Engine.Run(2 * Engine.Step);
         Assert.Equal("茄子 empty", View(5));
         Assert.Equal("西瓜 unlock for 1000", View(6));
         Assert.Equal("葡萄 locked", View(7));
